@@ -109,28 +109,30 @@ namespace Calranex.UnityConnection.TenantManager
             // re-enabled only on failure; on success the dialog closes.
             buttonDelete.Enabled = false;
 
-            if (checkManualRemoveViaOdbc.Checked)
-            {
-                // The delete runs off the UI thread while the modal splash below keeps the form
-                // blocked. The task closes the splash when it finishes, which ends ShowDialog.
-                Task.Factory.StartNew(() =>
-                {
-                    _deleteResults = DeleteTenantViaOdbc(oTenant);
-                    CloseSplash();
-                });
-            }
-            else
-            {
-                Task.Factory.StartNew(() =>
-                {
-                    _deleteResults = oTenant.Delete();
-                    CloseSplash();
-                });
-            }
-
+            // The splash is created before the task starts, so CloseSplash always finds it.
             using (_splashScreen = new FrmSplashScreen())
             {
                 _splashScreen.SplashLabelText = "  Removing...";
+
+                if (checkManualRemoveViaOdbc.Checked)
+                {
+                    // The delete runs off the UI thread while the modal splash below keeps the form
+                    // blocked. The task closes the splash when it finishes, which ends ShowDialog.
+                    Task.Factory.StartNew(() =>
+                    {
+                        _deleteResults = DeleteTenantViaOdbc(oTenant);
+                        CloseSplash();
+                    });
+                }
+                else
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        _deleteResults = oTenant.Delete();
+                        CloseSplash();
+                    });
+                }
+
                 _splashScreen.ShowDialog(this);
             }
 

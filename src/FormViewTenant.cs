@@ -131,8 +131,9 @@ namespace Calranex.UnityConnection.TenantManager
                 id = listScheduleSetMembers[0].ScheduleObjectId;
             }
 
-            // Opens the CUCA page with the default handler for the URL.
-            Process.Start(GlobalItems.CurrentConnectionServerRest.GetCucaUrlForObject(GetObjectTypeFromTenantType(_currentlySelectedType), id));
+            // Opens the CUCA page with the desktop's default handler for the URL, xdg-open, which
+            // Mono's shell execute of a bare URL does not reach.
+            Process.Start("xdg-open", GlobalItems.CurrentConnectionServerRest.GetCucaUrlForObject(GetObjectTypeFromTenantType(_currentlySelectedType), id));
         }
 
         /// <summary>

@@ -1,0 +1,41 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Calranex.UnityConnection.RestFunctions;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Calranex.UnityConnection.TenantManager.Tests
+{
+    /// <summary>
+    /// Loads the stand-in server's samples afresh for each test class and logs in as the start
+    /// does. A stand-in xdg-open on PATH records the URLs that the program opens.
+    /// </summary>
+    public class ServerFixture
+    {
+        public readonly string OpenedUrlsFile = Path.Combine(Path.GetTempPath(), "tenantmanager-opened-urls.txt");
+
+        public ServerFixture()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "stubs/server/start.sh")))
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+
+            using (Process start = Process.Start(new ProcessStartInfo("bash", "stubs/server/start.sh") { WorkingDirectory = root, UseShellExecute = false }))
+            {
+                start.WaitForExit();
+                Assert.Equal(0, start.ExitCode);
+            }
+
+            string bin = Path.Combine(Path.GetTempPath(), "tenantmanager-bin");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + OpenedUrlsFile + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+            File.Delete(OpenedUrlsFile);
+
+            GlobalItems.CurrentConnectionServerRest = new ConnectionServerRest("localhost", "tenantadmin", "tenantpass");
+        }
+    }
+}
