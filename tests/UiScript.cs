@@ -54,11 +54,21 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         }
 
         /// <summary>
-        /// Shows the form with ShowDialog, as the program does, and runs the steps. Past the time
-        /// limit, or on an exception, every open window is closed and the test fails.
+        /// Shows the form with ShowDialog, as the program does, and runs the steps.
         /// </summary>
-        public void Run(Form pForm, int pSeconds = 60)
+        public void Run(Form pForm)
         {
+            Run(() => pForm.ShowDialog());
+        }
+
+        /// <summary>
+        /// Runs the steps while pShow runs a modal window. Past the time limit, or on an exception,
+        /// every open window is closed and the test fails.
+        /// </summary>
+        public void Run(Action pShow, int pSeconds = 60)
+        {
+            var host = new Control();
+            host.CreateControl();
             DateTime deadline = DateTime.Now.AddSeconds(pSeconds);
             int next = 0;
             ThreadExceptionEventHandler onError = (s, e) => _failure = _failure ?? e.Exception;
@@ -79,7 +89,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
 
                 Action action = _steps[next++].Item2;
                 _lastStarted = false;
-                pForm.BeginInvoke(new MethodInvoker(() =>
+                host.BeginInvoke(new MethodInvoker(() =>
                 {
                     _lastStarted = true;
                     try
@@ -95,11 +105,12 @@ namespace Calranex.UnityConnection.TenantManager.Tests
             timer.Start();
             try
             {
-                pForm.ShowDialog();
+                pShow();
             }
             finally
             {
                 timer.Dispose();
+                host.Dispose();
                 Application.ThreadException -= onError;
             }
 
