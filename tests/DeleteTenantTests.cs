@@ -38,8 +38,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         /// <summary>How many objects of each kind are left in the tenant's partition.</summary>
         internal static string CountInPartition(string pPartitionObjectId)
         {
-            var odbc = new UnityConnectionServerOdbcSdk("Tests", null);
-            odbc.LoginDatabaseBlocking("localhost", "tenantadmin", "tenantpass");
+            UnityConnectionServerOdbcSdk odbc = ServerFixture.Odbc();
             return string.Join(",", new[] { "vw_subscriber", "vw_callhandlernonprimary", "vw_interviewhandler", "vw_directoryhandler", "vw_usertemplate", "vw_callhandlertemplate", "vw_distributionlist" }
                 .Select(v => odbc.GetSingleValueFromQuery("SELECT count(*) FROM " + v + " WHERE partitionobjectid=?", false, "", pPartitionObjectId)));
         }

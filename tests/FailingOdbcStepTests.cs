@@ -1,5 +1,4 @@
 using System.IO;
-using Calranex.UnityConnection.OdbcSdk;
 using Calranex.Utility;
 using Xunit;
 
@@ -18,9 +17,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         [Fact]
         public void OdbcStepsGoOnPastAFailedStepAndReportIt()
         {
-            var odbc = new UnityConnectionServerOdbcSdk("Tests", null);
-            odbc.LoginDatabaseBlocking("localhost", "tenantadmin", "tenantpass");
-            Assert.Equal(1, odbc.ExecuteNonQuery("UPDATE tbl_subscriber SET alias=? WHERE alias=?", "operator.gone", "operator"));
+            Assert.Equal(1, ServerFixture.Odbc().ExecuteNonQuery("UPDATE tbl_subscriber SET alias=? WHERE alias=?", "operator.gone", "operator"));
             var form = new FormDeleteTenant();
 
             var script = new UiScript()

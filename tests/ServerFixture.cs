@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Calranex.UnityConnection.OdbcSdk;
 using Calranex.UnityConnection.RestFunctions;
 using Xunit;
 
@@ -36,6 +37,14 @@ namespace Calranex.UnityConnection.TenantManager.Tests
             File.Delete(OpenedUrlsFile);
 
             GlobalItems.CurrentConnectionServerRest = new ConnectionServerRest("localhost", "tenantadmin", "tenantpass");
+        }
+
+        /// <summary>A direct line to the stand-in server, for a test's own data and checks.</summary>
+        public static UnityConnectionServerOdbcSdk Odbc()
+        {
+            var odbc = new UnityConnectionServerOdbcSdk("Tests", null);
+            odbc.LoginDatabaseBlocking("localhost", "tenantadmin", "tenantpass");
+            return odbc;
         }
     }
 }

@@ -107,6 +107,9 @@ namespace Calranex.UnityConnection.TenantManager.Tests
                 { "partitions", "Description,Name" },
                 { "searchspaces", "Description,Name" }
             };
+            // Names that only a wildcard '_' would match: the tenant's clauses match "ACME_" literally.
+            Assert.Equal(1, ServerFixture.Odbc().ExecuteNonQuery("INSERT INTO tbl_searchspace VALUES (gen_random_uuid(), ?, ?)", "ACMEXDecoy", "not ACME's"));
+            Assert.Equal(1, ServerFixture.Odbc().ExecuteNonQuery("INSERT INTO tbl_routingrule (objectid, displayname, searchspaceobjectid) SELECT gen_random_uuid(), ?, objectid FROM tbl_searchspace WHERE name=?", "ACMEXDecoy", "ACMEXDecoy"));
             var seen = new Dictionary<string, List<string>>();
             var tabs = UiScript.Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(_form, "ultraTab1");
 
@@ -134,7 +137,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
             Assert.Equal(10, seen["users"][2].Split('|').Length);
             Assert.Equal("ACME_Partition", seen["partitions"][2]);
             Assert.All(seen["routingrules"][2].Split('|'), r => Assert.StartsWith("ACME_", r));
-            Assert.All(seen["searchspaces"][2].Split('|'), s => Assert.StartsWith("ACME_", s));
+            Assert.Equal("ACME_SearchSpace", seen["searchspaces"][2]);
         }
 
         [Fact]
