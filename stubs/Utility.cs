@@ -20,13 +20,7 @@ namespace Calranex.Utility
         private static int _errorCount;
         private static int _warningCount;
 
-        /// <summary>
-        /// Full path of the log file.
-        /// </summary>
-        public static string LogFilePath
-        {
-            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TenantManager.log"); }
-        }
+        private static readonly string _logFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TenantManager.log");
 
         /// <summary>
         /// Lines starting "(error)" since the last ClearErrorAndWarningCounts.
@@ -87,11 +81,11 @@ namespace Calranex.Utility
                 {
                     try
                     {
-                        File.AppendAllText(LogFilePath, stampedText + Environment.NewLine);
+                        File.AppendAllText(_logFilePath, stampedText + Environment.NewLine);
                     }
                     catch (Exception ex)
                     {
-                        Console.Error.WriteLine("Could not write log file " + LogFilePath + ": " + ex.Message);
+                        Console.Error.WriteLine("Could not write log file " + _logFilePath + ": " + ex.Message);
                     }
                 }
 

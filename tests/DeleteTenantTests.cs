@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Calranex.UnityConnection.OdbcSdk;
 using Calranex.UnityConnection.RestFunctions;
-using Calranex.Utility;
 using Xunit;
 
 namespace Calranex.UnityConnection.TenantManager.Tests
@@ -82,7 +81,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
             Assert.DoesNotContain("BOLT", TenantAliases());
             Assert.Contains("ACME", TenantAliases());
             Assert.Equal("0,0,0,0,0,0,0", CountInPartition("20000000-0000-0000-0002-000000000001"));
-            string log = File.ReadAllText(Logger.LogFilePath);
+            string log = File.ReadAllText(ServerFixture.LogFile);
             Assert.Contains("Removing 2 user instances", log);
             Assert.Contains("Tenant attributes removed", log);
         }

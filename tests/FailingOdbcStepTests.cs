@@ -1,5 +1,4 @@
 using System.IO;
-using Calranex.Utility;
 using Xunit;
 
 namespace Calranex.UnityConnection.TenantManager.Tests
@@ -36,7 +35,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
 
             Assert.StartsWith("(error) One or more errors or warnings were logged", script.MessageBoxTexts[3]);
             Assert.Equal("2,0,0,0,0,0,0", DeleteTenantTests.CountInPartition("20000000-0000-0000-0002-000000000001"));
-            Assert.Contains("(error) could not find 'operator' as a replacement user", File.ReadAllText(Logger.LogFilePath));
+            Assert.Contains("(error) could not find 'operator' as a replacement user", File.ReadAllText(ServerFixture.LogFile));
         }
     }
 }

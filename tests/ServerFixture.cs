@@ -15,6 +15,9 @@ namespace Calranex.UnityConnection.TenantManager.Tests
     /// </summary>
     public class ServerFixture
     {
+        /// <summary>The program's log, beside it.</summary>
+        public static readonly string LogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TenantManager.log");
+
         public readonly string OpenedUrlsFile = Path.Combine(Path.GetTempPath(), "tenantmanager-opened-urls.txt");
 
         public ServerFixture()
@@ -35,6 +38,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
             Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
             Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
             File.Delete(OpenedUrlsFile);
+            File.Delete(LogFile);
 
             GlobalItems.CurrentConnectionServerRest = new ConnectionServerRest("localhost", "tenantadmin", "tenantpass");
         }

@@ -177,6 +177,19 @@ CREATE VIEW vw_routingrule AS SELECT * FROM tbl_routingrule;
 -- Delete procedures called by the ODBC steps ({call csp_x(?, ...)}). Each raises when the object
 -- (or the replacement) is missing; a replacement takes over the references to the deleted object.
 
+-- Deletes the row with that objectid from the table, failing when there is none.
+CREATE FUNCTION delete_one(pTable regclass, pObjectId uuid) RETURNS void
+LANGUAGE plpgsql AS $$
+DECLARE
+    deleted int;
+BEGIN
+    EXECUTE format('DELETE FROM %s WHERE objectid = $1', pTable) USING pObjectId;
+    GET DIAGNOSTICS deleted = ROW_COUNT;
+    IF deleted = 0 THEN
+        RAISE EXCEPTION '% % not found', pTable, pObjectId;
+    END IF;
+END $$;
+
 -- Other handlers' message recipient and after-greeting target (the user's primary handler) move
 -- to the replacement user; the user's primary call handler is removed with the user.
 CREATE FUNCTION csp_subscriberdelete(pObjectId uuid, pReplacementSubscriberObjectId uuid) RETURNS void
@@ -218,111 +231,32 @@ BEGIN
         RAISE EXCEPTION 'replacement directory handler % not found', pReplacementDirectoryHandlerObjectId;
     END IF;
     UPDATE tbl_callhandler SET directoryhandlerobjectid = pReplacementDirectoryHandlerObjectId WHERE directoryhandlerobjectid = pObjectId;
-    DELETE FROM tbl_directoryhandler WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'directory handler % not found', pObjectId;
-    END IF;
+    PERFORM delete_one('tbl_directoryhandler', pObjectId);
 END $$;
 
-CREATE FUNCTION csp_interviewhandlerdelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM tbl_interviewhandler WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'interview handler % not found', pObjectId;
-    END IF;
-END $$;
+CREATE FUNCTION csp_interviewhandlerdelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$ SELECT delete_one('tbl_interviewhandler', pObjectId) $$;
 
-CREATE FUNCTION csp_schedulesetdelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
+CREATE FUNCTION csp_schedulesetdelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$
     DELETE FROM tbl_schedulesetmember WHERE schedulesetobjectid = pObjectId;
-    DELETE FROM tbl_scheduleset WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'schedule set % not found', pObjectId;
-    END IF;
-END $$;
+    SELECT delete_one('tbl_scheduleset', pObjectId) $$;
 
-CREATE FUNCTION csp_scheduledelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM tbl_schedule WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'schedule % not found', pObjectId;
-    END IF;
-END $$;
+CREATE FUNCTION csp_scheduledelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$ SELECT delete_one('tbl_schedule', pObjectId) $$;
 
-CREATE FUNCTION csp_usertemplatedelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM tbl_usertemplate WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'user template % not found', pObjectId;
-    END IF;
-END $$;
+CREATE FUNCTION csp_usertemplatedelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$ SELECT delete_one('tbl_usertemplate', pObjectId) $$;
 
-CREATE FUNCTION csp_callhandlertemplatedelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM tbl_callhandlertemplate WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'call handler template % not found', pObjectId;
-    END IF;
-END $$;
+CREATE FUNCTION csp_callhandlertemplatedelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$ SELECT delete_one('tbl_callhandlertemplate', pObjectId) $$;
 
-CREATE FUNCTION csp_distributionlistdelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM tbl_distributionlist WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'distribution list % not found', pObjectId;
-    END IF;
-END $$;
+CREATE FUNCTION csp_distributionlistdelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$ SELECT delete_one('tbl_distributionlist', pObjectId) $$;
 
-CREATE FUNCTION csp_cosdelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM tbl_cos WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'class of service % not found', pObjectId;
-    END IF;
-END $$;
+CREATE FUNCTION csp_cosdelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$ SELECT delete_one('tbl_cos', pObjectId) $$;
 
-CREATE FUNCTION csp_routingruledelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM tbl_routingrule WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'routing rule % not found', pObjectId;
-    END IF;
-END $$;
+CREATE FUNCTION csp_routingruledelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$ SELECT delete_one('tbl_routingrule', pObjectId) $$;
 
-CREATE FUNCTION csp_partitiondelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM tbl_partition WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'partition % not found', pObjectId;
-    END IF;
-END $$;
+CREATE FUNCTION csp_partitiondelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$ SELECT delete_one('tbl_partition', pObjectId) $$;
 
-CREATE FUNCTION csp_searchspacedelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM tbl_searchspace WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'search space % not found', pObjectId;
-    END IF;
-END $$;
+CREATE FUNCTION csp_searchspacedelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$ SELECT delete_one('tbl_searchspace', pObjectId) $$;
 
-CREATE FUNCTION csp_mediaswitchdelete(pObjectId uuid) RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM tbl_phonesystem WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'phone system % not found', pObjectId;
-    END IF;
-END $$;
+CREATE FUNCTION csp_mediaswitchdelete(pObjectId uuid) RETURNS void LANGUAGE sql AS $$ SELECT delete_one('tbl_phonesystem', pObjectId) $$;
 
 -- The server's own tenant removal (REST Tenant.Delete): everything in one go, without
 -- reassigning anything. An object outside the tenant that still refers to one of the tenant's
