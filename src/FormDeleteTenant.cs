@@ -108,31 +108,31 @@ namespace Calranex.UnityConnection.TenantManager
             // Prevents a second delete from starting while one is running. The button is
             // re-enabled only on failure; on success the dialog closes.
             buttonDelete.Enabled = false;
+            // Created before the task starts, so CloseSplash always finds this run's splash.
+            _splashScreen = new FrmSplashScreen();
 
-            // The splash is created before the task starts, so CloseSplash always finds it.
-            using (_splashScreen = new FrmSplashScreen())
+            if (checkManualRemoveViaOdbc.Checked)
+            {
+                // The delete runs off the UI thread while the modal splash below keeps the form
+                // blocked. The task closes the splash when it finishes, which ends ShowDialog.
+                Task.Factory.StartNew(() =>
+                {
+                    _deleteResults = DeleteTenantViaOdbc(oTenant);
+                    CloseSplash();
+                });
+            }
+            else
+            {
+                Task.Factory.StartNew(() =>
+                {
+                    _deleteResults = oTenant.Delete();
+                    CloseSplash();
+                });
+            }
+
+            using (_splashScreen)
             {
                 _splashScreen.SplashLabelText = "  Removing...";
-
-                if (checkManualRemoveViaOdbc.Checked)
-                {
-                    // The delete runs off the UI thread while the modal splash below keeps the form
-                    // blocked. The task closes the splash when it finishes, which ends ShowDialog.
-                    Task.Factory.StartNew(() =>
-                    {
-                        _deleteResults = DeleteTenantViaOdbc(oTenant);
-                        CloseSplash();
-                    });
-                }
-                else
-                {
-                    Task.Factory.StartNew(() =>
-                    {
-                        _deleteResults = oTenant.Delete();
-                        CloseSplash();
-                    });
-                }
-
                 _splashScreen.ShowDialog(this);
             }
 
