@@ -21,12 +21,6 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         {
         }
 
-        internal static void SelectTenant(FormDeleteTenant pForm, string pAlias)
-        {
-            ComboBox tenants = UiScript.Field<ComboBox>(pForm, "comboBoxTenants");
-            tenants.SelectedItem = tenants.Items.Cast<object>().First(t => t.ToString() == pAlias);
-        }
-
         internal static List<string> TenantAliases()
         {
             List<Tenant> tenants;
@@ -45,7 +39,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         [Fact]
         public void DeletesACleanTenantThroughTheServer()
         {
-            _script.Then(() => SelectTenant(_form, "CEDAR"))
+            _script.Then(() => UiScript.SelectTenant(_form, "CEDAR"))
                 .Then(() => _form.buttonDelete.PerformClick())
                 .Answer("Yes")
                 .Run(_form);
@@ -61,7 +55,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         {
             bool boxShown = false;
 
-            _script.Then(() => SelectTenant(_form, "BOLT"))
+            _script.Then(() => UiScript.SelectTenant(_form, "BOLT"))
                 .Then(() => _form.buttonDelete.PerformClick())
                 .Answer("Yes")
                 .Answer("OK")

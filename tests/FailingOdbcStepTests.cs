@@ -20,7 +20,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
             var form = new FormDeleteTenant();
 
             var script = new UiScript()
-                .Then(() => DeleteTenantTests.SelectTenant(form, "BOLT"))
+                .Then(() => UiScript.SelectTenant(form, "BOLT"))
                 .Then(() => form.buttonDelete.PerformClick())
                 .Answer("Yes")
                 .Answer("OK")

@@ -48,6 +48,13 @@ namespace Calranex.UnityConnection.TenantManager.Tests
             return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
         }
 
+        /// <summary>Picks the tenant in the form's tenant drop-down, as a user does.</summary>
+        public static void SelectTenant(Form pForm, string pAlias)
+        {
+            ComboBox tenants = Field<ComboBox>(pForm, "comboBoxTenants");
+            tenants.SelectedItem = tenants.Items.Cast<object>().First(t => t.ToString() == pAlias);
+        }
+
         public static T Field<T>(object pOwner, string pName)
         {
             return (T)pOwner.GetType().GetField(pName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pOwner);

@@ -36,12 +36,6 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         private List<string> VisibleCaptions => Grid.DisplayLayout.Bands[0].Columns
             .Where(c => !c.Hidden).Select(c => c.Header.Caption).OrderBy(c => c).ToList();
 
-        private void SelectTenant(string pAlias)
-        {
-            ComboBox tenants = UiScript.Field<ComboBox>(_form, "comboBoxTenants");
-            tenants.SelectedItem = tenants.Items.Cast<object>().First(t => t.ToString() == pAlias);
-        }
-
         /// <summary>A click on a group header, or on an item of the selected group.</summary>
         private void ClickExplorerBar(Func<object, bool> pPart)
         {
@@ -113,7 +107,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
             var seen = new Dictionary<string, List<string>>();
             var tabs = UiScript.Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(_form, "ultraTab1");
 
-            _script.Then(() => SelectTenant("ACME"));
+            _script.Then(() => UiScript.SelectTenant(_form, "ACME"));
             foreach (string key in expected.Keys.Skip(1).Concat(new[] { "users" }))
             {
                 string group = key;
@@ -147,7 +141,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
             Button next = UiScript.Field<Button>(_form, "buttonNextPage");
             Button previous = UiScript.Field<Button>(_form, "buttonPreviousPage");
 
-            _script.Then(() => SelectTenant("ACME"))
+            _script.Then(() => UiScript.SelectTenant(_form, "ACME"))
                 .Then(() => Paging == "1-10 of 12", () => pages.Add(Paging + previous.Enabled + next.Enabled + Rows.Count))
                 .Then(() => next.PerformClick())
                 .Then(() => Paging == "11-12 of 12", () => pages.Add(Paging + previous.Enabled + next.Enabled + Rows.Count))
@@ -167,7 +161,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         [Fact]
         public void AddsAUserFromATemplateAfterARefusal()
         {
-            _script.Then(() => SelectTenant("CEDAR"))
+            _script.Then(() => UiScript.SelectTenant(_form, "CEDAR"))
                 .Then(() => Rows.Count > 0, () => ClickItem("add"))
                 .Then(() => OpenForm<FormAddUserToTenant>() != null, () => OpenForm<FormAddUserToTenant>().buttonOk.PerformClick())
                 .Answer("OK")
@@ -191,7 +185,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         {
             var boxes = new List<bool>();
 
-            _script.Then(() => SelectTenant("CEDAR"))
+            _script.Then(() => UiScript.SelectTenant(_form, "CEDAR"))
                 .Then(() => Rows.Count > 0, () => ClickGroup("distributionlists"))
                 .Then(() => Rows.Count > 0 && Rows[0] is DistributionList, () => ClickItem("add"))
                 .Then(() => OpenForm<FormAddObjectToTenant>()?.Visible == true, () =>
@@ -213,7 +207,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         [Fact]
         public void RefreshShowsAnObjectAddedElsewhere()
         {
-            _script.Then(() => SelectTenant("CEDAR"))
+            _script.Then(() => UiScript.SelectTenant(_form, "CEDAR"))
                 .Then(() => Rows.Count > 0, () => ClickGroup("callhandlers"))
                 .Then(() => Rows.Count > 0 && Rows[0] is CallHandler, () =>
                 {
@@ -232,7 +226,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         {
             string userId = null, setId = null;
 
-            _script.Then(() => SelectTenant("ACME"))
+            _script.Then(() => UiScript.SelectTenant(_form, "ACME"))
                 .Then(() => FirstRowShown, () =>
                 {
                     userId = ((UserBase)Rows[0]).ObjectId;
