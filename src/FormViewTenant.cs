@@ -145,8 +145,8 @@ namespace Calranex.UnityConnection.TenantManager
         {
             if (e.Item.Key.Equals("refresh"))
             {
-                // Refresh calls the update methods without a page argument, so they fetch with the
-                // default pPage of 1.
+                // Refresh calls the update methods without a page argument, so they fetch the
+                // default pPage of 1 and show it as the current page.
                 switch (_currentlySelectedType)
                 {
                     case TenantObjectType.Users:
@@ -316,7 +316,7 @@ namespace Calranex.UnityConnection.TenantManager
         #region Adding functions
         /// <summary>
         /// Only a Cancel result counts as "not added". Any other DialogResult makes the caller
-        /// reload the list.
+        /// reload the list from page 1.
         /// </summary>
         private bool AddUser()
         {
@@ -516,13 +516,14 @@ namespace Calranex.UnityConnection.TenantManager
             }
 
             // On failure the grid keeps its previous binding, which SelectedGroupChanging has
-            // already set to null. The paging label is also left unchanged.
+            // already set to null. The page number and the paging label are also left unchanged.
             if (!_fetchResults.Success)
             {
                 Logger.Log("(error) fetching users:" + _fetchResults);
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
 
             // This sorts only the rows of the fetched page, not the tenant's whole set of users.
@@ -555,6 +556,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
 
             if (_callHandlers != null)
@@ -585,6 +587,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _interviewHandlers;
             UpdateGridDisplay(ultraGridObjects, "DisplayName", "DTMFAccessId");
@@ -610,6 +613,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _directoryHandlers;
             UpdateGridDisplay(ultraGridObjects, "DisplayName", "DTMFAccessId", "VoiceEnabled");
@@ -636,6 +640,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _distributionLists;
             UpdateGridDisplay(ultraGridObjects, "DisplayName", "DTMFAccessId", "Alias");
@@ -661,6 +666,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _callHandlerTemplates;
             UpdateGridDisplay(ultraGridObjects, "DisplayName");
@@ -685,6 +691,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _classOfServices;
             UpdateGridDisplay(ultraGridObjects, "DisplayName");
@@ -711,6 +718,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _routingRules;
             UpdateGridDisplay(ultraGridObjects, "DisplayName", "RuleIndex", "Type", "State");
@@ -736,6 +744,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _partitions;
             UpdateGridDisplay(ultraGridObjects, "Name", "Description");
@@ -759,6 +768,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _phoneSystems;
             UpdateGridDisplay(ultraGridObjects, "PortCount", "DisplayName");
@@ -783,6 +793,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _schedules;
             UpdateGridDisplay(ultraGridObjects, "DisplayName");
@@ -808,6 +819,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _searchSpaces;
             UpdateGridDisplay(ultraGridObjects, "Description", "Name");
@@ -831,6 +843,7 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
+            _currentPage = pPage;
             UpdatePagingDetails(_rowsPerPage, _fetchResults.TotalObjectCount);
             ultraGridObjects.DataSource = _userTemplates;
             UpdateGridDisplay(ultraGridObjects, "Alias", "DisplayName", "City", "Department", "BillingId");

@@ -205,20 +205,30 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         }
 
         [Fact]
-        public void RefreshShowsAnObjectAddedElsewhere()
+        public void RefreshOnALaterPageShowsPageOneWithAnObjectAddedElsewhere()
         {
-            _script.Then(() => UiScript.SelectTenant(_form, "CEDAR"))
+            string shown = null;
+            Button next = UiScript.Field<Button>(_form, "buttonNextPage");
+            Button previous = UiScript.Field<Button>(_form, "buttonPreviousPage");
+
+            _script.Then(() => UiScript.SelectTenant(_form, "ACME"))
                 .Then(() => Rows.Count > 0, () => ClickGroup("callhandlers"))
-                .Then(() => Rows.Count > 0 && Rows[0] is CallHandler, () =>
+                .Then(() => Rows.Count > 0 && Rows[0] is CallHandler && Paging == "1-10 of 14", () => next.PerformClick())
+                .Then(() => Paging == "11-14 of 14", () =>
                 {
                     List<Tenant> tenants;
                     Tenant.GetTenants(GlobalItems.CurrentConnectionServerRest, out tenants);
-                    Assert.True(tenants.First(t => t.Alias == "CEDAR").AddCallHandler("Cedar Overflow", "3997").Success);
-                    Assert.DoesNotContain("Cedar Overflow", RowTexts);
+                    Assert.True(tenants.First(t => t.Alias == "ACME").AddCallHandler("Acme Overflow", "1999").Success);
                     ClickItem("refresh");
                 })
-                .Then(() => RowTexts.Contains("Cedar Overflow"), () => _form.buttonExit.PerformClick())
+                .Then(() => RowTexts.Contains("Acme Overflow"), () =>
+                {
+                    shown = Paging + previous.Enabled + next.Enabled + Rows.Count;
+                    _form.buttonExit.PerformClick();
+                })
                 .Run(_form);
+
+            Assert.Equal("1-10 of 15FalseTrue10", shown);
         }
 
         [Fact]
