@@ -203,10 +203,7 @@ BEGIN
     UPDATE tbl_callhandler SET aftergreetingobjectid = (SELECT objectid FROM tbl_callhandler WHERE subscriberobjectid = pReplacementSubscriberObjectId)
         WHERE aftergreetingobjectid IN (SELECT objectid FROM tbl_callhandler WHERE subscriberobjectid = pObjectId);
     DELETE FROM tbl_callhandler WHERE subscriberobjectid = pObjectId;
-    DELETE FROM tbl_subscriber WHERE objectid = pObjectId;
-    IF NOT FOUND THEN
-        RAISE EXCEPTION 'subscriber % not found', pObjectId;
-    END IF;
+    PERFORM delete_one('tbl_subscriber', pObjectId);
 END $$;
 
 -- After-greeting targets move to the replacement handler. Primary handlers go with their user.
