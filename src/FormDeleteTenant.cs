@@ -904,11 +904,12 @@ namespace Calranex.UnityConnection.TenantManager
                 return;
             }
 
-            // Called from the worker task, so Close is marshalled to the thread that owns the
-            // splash form.
-            if (_splashScreen.InvokeRequired)
+            // Called from the worker task, so Close is marshalled through this form, whose handle
+            // exists, to the UI thread. The splash form may have no handle yet when the delete
+            // ends first; the Close then runs once ShowDialog's loop has begun.
+            if (InvokeRequired)
             {
-                _splashScreen.Invoke((MethodInvoker)delegate { _splashScreen.Close(); });
+                Invoke((MethodInvoker)delegate { _splashScreen.Close(); });
             }
             else
             {

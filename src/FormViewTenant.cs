@@ -283,6 +283,9 @@ namespace Calranex.UnityConnection.TenantManager
             _currentPage--;
             ClearDataForType(_currentlySelectedType);
             UpdateData(_currentlySelectedType.ToString());
+            // A failed fetch leaves the page that the label and buttons still show.
+            if (!_fetchResults.Success)
+                _currentPage++;
         }
 
         /// <summary>
@@ -293,6 +296,8 @@ namespace Calranex.UnityConnection.TenantManager
         {
             _currentPage++;
             UpdateData(_currentlySelectedType.ToString());
+            if (!_fetchResults.Success)
+                _currentPage--;
         }
 
         /// <summary>
@@ -1044,17 +1049,18 @@ namespace Calranex.UnityConnection.TenantManager
         }
 
         /// <summary>
-        /// Called from the worker task, so the Close is marshalled onto the splash screen's own
-        /// thread when needed. A null field means no splash screen has been created yet, and the
-        /// call does nothing.
+        /// Called from the worker task, so the Close is marshalled through this form, whose handle
+        /// exists, onto the UI thread. The splash screen may have no handle yet when the fetch ends
+        /// first; the Close then runs once ShowDialog's loop has begun. A null field means no splash
+        /// screen has been created yet, and the call does nothing.
         /// </summary>
         private void CloseSplash()
         {
             if (_splashScreen == null) return;
 
-            if (_splashScreen.InvokeRequired)
+            if (InvokeRequired)
             {
-                _splashScreen.Invoke(new MethodInvoker(() => _splashScreen.Close()));
+                Invoke(new MethodInvoker(() => _splashScreen.Close()));
                 return;
             }
 

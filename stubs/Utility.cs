@@ -156,9 +156,7 @@ namespace Calranex.Utility
     }
 
     /// <summary>
-    /// Small modal "please wait" window. Its handle is made in the constructor, so a worker that
-    /// closes it through Invoke waits until ShowDialog's message loop runs the Close, even when
-    /// the work ends before ShowDialog has begun.
+    /// Small modal "please wait" window.
     /// </summary>
     public class FrmSplashScreen : Form
     {
@@ -179,7 +177,6 @@ namespace Calranex.Utility
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
             ClientSize = new Size(220, 60);
-            CreateHandle();
         }
 
         public string SplashLabelText

@@ -37,13 +37,30 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         }
 
         [Fact]
-        public void DeletesACleanTenantThroughTheServer()
+        public void DeletesACleanTenantThroughTheServerOnceItIsBack()
         {
             _script.Then(() => UiScript.SelectTenant(_form, "CEDAR"))
+                .Then(() =>
+                {
+                    // With the server gone each try fails at once; a second try fails before its
+                    // splash screen is shown.
+                    ServerFixture.Cluster("stop");
+                    _form.buttonDelete.PerformClick();
+                })
+                .Answer("Yes")
+                .Answer("OK")
                 .Then(() => _form.buttonDelete.PerformClick())
+                .Answer("Yes")
+                .Answer("OK")
+                .Then(() =>
+                {
+                    ServerFixture.Cluster("start");
+                    _form.buttonDelete.PerformClick();
+                })
                 .Answer("Yes")
                 .Run(_form);
 
+            Assert.StartsWith("(error) failed deleting tenant:", _script.MessageBoxTexts[3]);
             Assert.Equal(DialogResult.OK, _form.DialogResult);
             Assert.DoesNotContain("CEDAR", TenantAliases());
             Assert.Contains("ACME", TenantAliases());

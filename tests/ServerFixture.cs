@@ -43,6 +43,12 @@ namespace Calranex.UnityConnection.TenantManager.Tests
             GlobalItems.CurrentConnectionServerRest = new ConnectionServerRest("localhost", "tenantadmin", "tenantpass");
         }
 
+        /// <summary>Stops or starts the stand-in server's PostgreSQL, so that its calls fail at once.</summary>
+        public static void Cluster(string pAction)
+        {
+            Process.Start("pg_ctlcluster", "15 main " + pAction).WaitForExit();
+        }
+
         /// <summary>A direct line to the stand-in server, for a test's own data and checks.</summary>
         public static UnityConnectionServerOdbcSdk Odbc()
         {

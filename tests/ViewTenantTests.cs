@@ -135,7 +135,7 @@ namespace Calranex.UnityConnection.TenantManager.Tests
         }
 
         [Fact]
-        public void PagesThroughUsersAndRestartsOnANewPageSize()
+        public void PagesThroughUsersRestartsOnANewPageSizeAndStaysOnAFailedFetch()
         {
             var pages = new List<string>();
             Button next = UiScript.Field<Button>(_form, "buttonNextPage");
@@ -148,14 +148,32 @@ namespace Calranex.UnityConnection.TenantManager.Tests
                 .Then(() => previous.PerformClick())
                 .Then(() => Paging == "1-10 of 12", () => pages.Add(string.Join("|", RowTexts)))
                 .Then(() => UiScript.Field<ComboBox>(_form, "comboRowsPerPage").SelectedItem = "5")
-                .Then(() => Paging == "1-5 of 12", () => pages.Add(Paging + Rows.Count))
-                .Then(() => _form.buttonExit.PerformClick())
+                .Then(() => Paging == "1-5 of 12", () =>
+                {
+                    pages.Add(Paging + Rows.Count);
+                    // With the server gone the fetch fails before the splash screen is shown.
+                    ServerFixture.Cluster("stop");
+                    next.PerformClick();
+                })
+                .Then(() => File.Exists(ServerFixture.LogFile) && File.ReadAllText(ServerFixture.LogFile).Contains("(error) fetching users:"), () =>
+                {
+                    pages.Add(Paging + Rows.Count);
+                    ServerFixture.Cluster("start");
+                    next.PerformClick();
+                })
+                .Then(() => Paging != "1-5 of 12", () =>
+                {
+                    pages.Add(Paging);
+                    _form.buttonExit.PerformClick();
+                })
                 .Run(_form);
 
             Assert.Equal("1-10 of 12FalseTrue10", pages[0]);
             Assert.Equal("11-12 of 12TrueFalse2", pages[1]);
             Assert.StartsWith("Ada Adams|Ben Baker", pages[2]);
             Assert.Equal("1-5 of 125", pages[3]);
+            Assert.Equal("1-5 of 125", pages[4]);
+            Assert.Equal("6-10 of 12", pages[5]);
         }
 
         [Fact]
