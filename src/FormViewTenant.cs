@@ -120,11 +120,11 @@ namespace Calranex.UnityConnection.TenantManager
             if (_currentlySelectedType == TenantObjectType.Schedules)
             {
                 List<ScheduleSetMember> listScheduleSetMembers;
-                WebCallResult member = ScheduleSet.GetSchedulesSetsMembers(GlobalItems.CurrentConnectionServerRest, id, out listScheduleSetMembers);
+                WebCallResult result = ScheduleSet.GetSchedulesSetsMembers(GlobalItems.CurrentConnectionServerRest, id, out listScheduleSetMembers);
                 // A set with no members is logged, and nothing is opened.
-                if (!member.Success || listScheduleSetMembers.Count < 1)
+                if (!result.Success || listScheduleSetMembers.Count < 1)
                 {
-                    Logger.Log("(error) fetching schedule set members:" + member, true, true, false, false, true);
+                    Logger.Log("(error) fetching schedule set members:" + result, true, true, false, false, true);
                     return;
                 }
 
@@ -209,7 +209,7 @@ namespace Calranex.UnityConnection.TenantManager
                             UpdateCallHandlers();
                         break;
                     case TenantObjectType.DirectoryHandlers:
-                        if (AddDirecotryHandler())
+                        if (AddDirectoryHandler())
                             UpdateDirectoryHandlers();
                         break;
                     case TenantObjectType.DistributionLists:
@@ -399,7 +399,7 @@ namespace Calranex.UnityConnection.TenantManager
             return true;
         }
 
-        private bool AddDirecotryHandler()
+        private bool AddDirectoryHandler()
         {
             using (FormAddObjectToTenant f = new FormAddObjectToTenant(_currentTenant, TenantObjectType.DirectoryHandlers, "Add New Directory Handler"))
             {
