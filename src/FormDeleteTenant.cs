@@ -193,8 +193,7 @@ namespace Calranex.UnityConnection.TenantManager
         private WebCallResult DeleteTenantViaOdbc(Tenant oTenant)
         {
             Logger.Log("Removing tenant via ODBC manually:" + oTenant);
-            var oResult = new WebCallResult { Success = true };
-            oResult = LoginViaOdbc();
+            var oResult = LoginViaOdbc();
 
             if (!oResult.Success)
             {
@@ -387,15 +386,14 @@ namespace Calranex.UnityConnection.TenantManager
         }
 
         /// <summary>
-        /// Same pattern, with "System Directory Handler" as the replacement. The variable holds its
-        /// object id, not a name.
+        /// Same pattern, with "System Directory Handler" as the replacement.
         /// </summary>
         private void RemoveDirectoryHandlers(Tenant oTenant)
         {
             Logger.Log("** Removing directory handlers for tenant: " + oTenant);
-            var replacementName = _connectionOdbc.GetSingleValueFromQuery("select objectid from vw_directoryhandler where displayname=?", true, "", "System Directory Handler");
+            var replacementHandlerObjectId = _connectionOdbc.GetSingleValueFromQuery("select objectid from vw_directoryhandler where displayname=?", true, "", "System Directory Handler");
             // If that handler is missing, the tenant's directory handlers are all left in place.
-            if (string.IsNullOrEmpty(replacementName))
+            if (string.IsNullOrEmpty(replacementHandlerObjectId))
             {
                 Logger.Log("(error) could not find 'System Directory Handler' as a replacement handler for deleting directory handlers");
                 return;
@@ -424,7 +422,7 @@ namespace Calranex.UnityConnection.TenantManager
             {
                 _connectionOdbc.StartNewCommand("csp_directoryhandlerdelete", true);
                 _connectionOdbc.AddCommandParam("pObjectId", DbParamType.Guid, row[0].ToString());
-                _connectionOdbc.AddCommandParam("pReplacementDirectoryHandlerObjectId", DbParamType.Guid, replacementName);
+                _connectionOdbc.AddCommandParam("pReplacementDirectoryHandlerObjectId", DbParamType.Guid, replacementHandlerObjectId);
                 results = _connectionOdbc.ExecuteProc();
 
                 if (!results.Successful)
@@ -691,11 +689,9 @@ namespace Calranex.UnityConnection.TenantManager
             // An empty or null search space id stops this step before any rule is queried.
             Logger.Log("** Removing routing rules for tenant: " + oTenant);
 
-            var searchSpaceObjectId = string.Empty;
-                
             // The same attributetype filter as RemoveSearchSpaces uses; only the first value
             // returned is used. If none is found, no routing rules are removed at all.
-            searchSpaceObjectId = _connectionOdbc.GetSingleValueFromQuery("SELECT attributeobjectid from vw_tenantattributemapping WHERE attributetype=5 AND tenantobjectid=?",
+            var searchSpaceObjectId = _connectionOdbc.GetSingleValueFromQuery("SELECT attributeobjectid from vw_tenantattributemapping WHERE attributetype=5 AND tenantobjectid=?",
                     true, string.Empty, oTenant.ObjectId);
             if (string.IsNullOrEmpty(searchSpaceObjectId))
             {
